@@ -1,0 +1,13 @@
+/*
+ * Spins the object about its own y axis at 720 degrees per second, two turns a second.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class aircraft_jetfire_spin : MonoBehaviour
+{
+	public virtual void Update()
+	{
+		transform.Rotate (0, Time.deltaTime*720, 0);
+	}
+}

@@ -1,0 +1,19 @@
+/// <summary>
+/// Maps Stuff.location to a scene name, waits five seconds and then loads that scene, all in a
+/// coroutine started from Start.
+/// </summary>
+[System.Serializable]
+public class mission_loader_script : UnityEngine.MonoBehaviour {
+    public string level;
+    public mission_loader_script() {
+    }
+    public virtual void Start() => StartCoroutine_Auto(LoadLevel());
+    public virtual System.Collections.IEnumerator LoadLevel() {
+        string text = Stuff.location;
+        // Unknown locations fall back to the ruined city scene, as "ruined_city" does.
+        // "desertbase" and "snowbase" map to names without the "_A" suffix.
+        if (text == "airbase") level = "level_airbase_A"; else if (text == "ruined_city") level = "level_ruined_city_A"; else if (text == "alley") level = "level_alley_A"; else if (text == "walled_city") level = "level_walled_city_A"; else if (text == "future_city") level = "level_future_city_A"; else if (text == "desertbase") level = "level_desertbase"; else if (text == "snowbase") level = "level_snowbase"; else if (text == "TEST") level = "level_ruined_city_A_test"; else level = "level_ruined_city_A";
+        yield return new UnityEngine.WaitForSeconds(5);
+        UnityEngine.Application.LoadLevel(level);
+    }
+}
