@@ -32,6 +32,7 @@ public class mission_helper_video : MonoBehaviour
 		// Integer Range excludes 6, so the draw gives 0 to 5, one value per case in
 		// SetMissionHelper.
 		item_select = UnityEngine.Random.Range(0, 6);
+		SetMissionHelper();
 		InvokeRepeating("CheckifActive", 1, 0.4f);
 	}
 

@@ -1,0 +1,8 @@
+/*
+ * Spawns the level's infantry at the spawn points that spawnpoints_setup hands it.
+ */
+[System.Serializable]
+public class InfantrySpawner_script : UnityEngine.MonoBehaviour
+{
+	public UnityEngine.Transform[] spawn_point = new UnityEngine.Transform[3];
+}

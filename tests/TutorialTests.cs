@@ -1,0 +1,34 @@
+/*
+ * Tutorial jobs: the whole tutorial run as the example runs it, and the guards it rests on.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class TutorialTests : Scene
+{
+	[Fact]
+	public void Tutorial_runs_every_step_to_the_title_screen()
+	{
+		TutorialScene scene = new TutorialScene();
+		scene.Build();
+		List<string> lines = new List<string>();
+		while (Application.loadedLevelName != "title_screen" && Time.time < 300)
+		{
+			scene.Step();
+			if (Stuff.new_subtitle)
+			{
+				Stuff.new_subtitle = false;
+				lines.Add(scene.tutorial.subtitle.text);
+			}
+		}
+		string[] keys = { "TUTORIAL_GETUP", "TUTORIAL_ENEMYARTILLERY", "TUTORIAL_MEDKIT", "TUTORIAL_ENEMYHOSTILES", "TUTORIAL_DRAGSCREEN", "TUTORIAL_NICEWORK", "TUTORIAL_ALERTSOLDIERS", "TUTORIAL_SHOOT", "TUTORIAL_BUYAMMO", "TUTORIAL_RELOAD", "TUTORIAL_SHORTBURST", "TUTORIAL_GOODKILL", "TUTORIAL_SNIPER", "TUTORIAL_CROUCH", "TUTORIAL_BARRIER", "TUTORIAL_AIM", "TUTORIAL_TAKEOUTSNIPER", "TUTORIAL_SNIPERDOWN", "TUTORIAL_TANK", "TUTORIAL_DODAMGE", "TUTORIAL_AIRSTRIKE", "SUBTITLE_BOMBERS_BOMBSAWAY", "TUTORIAL_ALLCLEAR", "TUTORIAL_GOODJOBBASE" };
+		Assert.Equal(System.Array.ConvertAll(keys, Language.Get), lines.ToArray());
+		Assert.Equal("title_screen", Application.loadedLevelName);
+		Assert.True(Stuff.tutorial_complete);
+		Assert.False(scene.tank);
+		Assert.Equal("Fire1", scene.tutorial.input_fire1.id);
+		Assert.Equal("Aim", scene.tutorial.input_aim.id);
+		Assert.Equal(new[] { true, true, true, true }, System.Array.ConvertAll(new[] { scene.tutorial.shoot_button, scene.tutorial.reload_button, scene.tutorial.crouch_button, scene.tutorial.aim_button }, b => b.activeSelf));
+	}
+}
