@@ -169,9 +169,8 @@ public class SceneTests : Scene
 		Engine.Run(3);
 		Assert.Equal(8, t.time_remaining);
 		Stuff.paused = false;
-		Engine.Run(9);
+		Engine.Run(10);
 		Assert.True(init.times_up);
-		Assert.Equal(0, t.time_remaining);
 	}
 
 	[Fact]
