@@ -32,3 +32,40 @@ public class TutorialTests : Scene
 		Assert.Equal(new[] { true, true, true, true }, System.Array.ConvertAll(new[] { scene.tutorial.shoot_button, scene.tutorial.reload_button, scene.tutorial.crouch_button, scene.tutorial.aim_button }, b => b.activeSelf));
 	}
 }
+
+public class TutorialGuardTests : Scene
+{
+	[Fact]
+	public void Health_and_barrier_are_held_and_the_early_kill_branch_praises_first()
+	{
+		TutorialScene scene = new TutorialScene();
+		scene.Build();
+		Tutorial_Control t = scene.tutorial;
+		Engine.Step();
+		Assert.Equal(20f, t.player.health);
+		t.player.health = 5;
+		t.barrier.health = 10;
+		Engine.Step();
+		Assert.Equal(20f, t.player.health);
+		Assert.Equal(155f, t.barrier.health);
+		while (!t.medkit_button.activeSelf)
+		{
+			Engine.Step();
+		}
+		t.medkit_pushed = true;
+		Engine.Step();
+		Assert.Equal(100f, t.player.health);
+		while (!t.shoot_button.activeSelf)
+		{
+			scene.Step();
+		}
+		Stuff.level_infantry_kills = 2;
+		t.firebutton_pushed = true;
+		Engine.Run(0.7f);
+		Assert.Equal(Language.Get("TUTORIAL_GOODKILL"), t.subtitle.text);
+		Engine.Run(1.5f);
+		Assert.Equal(3, Stuff.level_infantry_kills);
+		Assert.Equal(Language.Get("TUTORIAL_BUYAMMO"), t.localize.labels[0].text);
+		Assert.True(t.buyammo_button.activeSelf);
+	}
+}
