@@ -1,0 +1,207 @@
+/*
+ * Enemy jobs: guns firing on their cooldowns and holding fire, shells, sprites, paths and
+ * per-frame effects.
+ */
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests : Scene
+{
+	GameObject heart;
+	Transform bullet;
+
+	public EnemyTests()
+	{
+		Add<PlayerHealth>(Make("Player", null, true));
+		GameObject cam = Make("Weapon Camera", Make("controlfreakB", Make("controlfreakA", GameObject.Find("Player"), true), true), true);
+		heart = Make("heart", cam, true);
+		heart.transform.position = new Vector3(0, 0, 50);
+		Add<Animation>(Make("cam_animnode", cam, true));
+		GameObject b = Make("bullet");
+		Add<Rigidbody>(b);
+		bullet = Engine.Prefab(b).transform;
+	}
+
+	int Shots()
+	{
+		int n = 0;
+		for (GameObject go; (go = GameObject.Find("bullet(Clone)")) != null; n++)
+		{
+			go.name = "counted";
+		}
+		return n;
+	}
+
+	[Fact]
+	public void Rifle_fires_at_the_player_and_holds_fire_when_dead_or_paused()
+	{
+		GameObject enemy = Make("badguy", null, true);
+		Add<CharacterController>(enemy);
+		Brain brain = Add<Brain>(enemy);
+		brain.current_mode = aiStates.Attacking;
+		GameObject gun = Make("gun", enemy);
+		Add<AudioSource>(gun);
+		Make("shoot_from", gun, true);
+		Make("muzzle_from", gun, true);
+		enemy_gun g = Add<enemy_gun>(gun);
+		g.bulletPrefab = bullet;
+		g.muzzleflash = bullet;
+		gun.SetActive(true);
+		Engine.Run(4);
+		Assert.True(Shots() > 0);
+		Assert.True(GameObject.Find("counted").rigidbody.velocity.z > 0);
+		brain.is_dead = true;
+		Engine.Run(2);
+		Shots();
+		Engine.Run(4);
+		Assert.Equal(0, Shots());
+		brain.is_dead = false;
+		Stuff.paused = true;
+		Engine.Run(2);
+		Shots();
+		Engine.Run(4);
+		Assert.Equal(0, Shots());
+	}
+
+	[Fact]
+	public void Path_sniper_fires_only_while_still_and_crouch_moves_the_rifle()
+	{
+		Add<SniperSpawner_script>(Make("_SuperSpawner", null, true));
+		GameObject root = Make("sniper", null, true);
+		Rigidbody body = Add<Rigidbody>(root);
+		Add<Collider>(root);
+		Add<EnemyDamageReceiver>(root);
+		Add<sniper_control>(root).hitpoints_max = 100;
+		GameObject sprite = Make("sprite", root, true);
+		anim_player_Sniper_PATH anim = Add<anim_player_Sniper_PATH>(sprite);
+		anim.is_crouching = true;
+		GameObject gun = Make("gun", sprite);
+		Add<AudioSource>(gun);
+		enemy_gun_Sniper_PATH g = Add<enemy_gun_Sniper_PATH>(gun);
+		g.bulletPrefab = bullet;
+		g.muzzleflash = bullet;
+		body.velocity = new Vector3(0, 0, 3);
+		gun.SetActive(true);
+		Engine.Run(6);
+		Assert.Equal(0, Shots());
+		Assert.Equal(new Vector3(0.207f, -0.429f, 0), gun.transform.localPosition);
+		body.velocity = new Vector3();
+		Engine.Run(6);
+		Assert.True(Shots() > 0);
+	}
+
+	[Fact]
+	public void Tank_shell_damages_the_player_or_the_barrier_or_explodes()
+	{
+		PlayerHealth player = (PlayerHealth)GameObject.Find("Player").GetComponent(typeof(PlayerHealth));
+		player.tag = "Player";
+		barrier_health barrier = Add<barrier_health>(Make("Barrier_System", null, true));
+		barrier.tag = "Barrier";
+		GameObject wall = Make("wall", null, true);
+		GameObject explosion = Engine.Prefab(Make("explosion"));
+		foreach (GameObject hit in new[] { player.gameObject, barrier.gameObject, wall })
+		{
+			GameObject shell = Make("shell", null, true);
+			Add<AudioSource>(shell);
+			Add<Renderer>(shell);
+			Add<Collider>(shell);
+			enemy_bullet_tankshell s = Add<enemy_bullet_tankshell>(shell);
+			s.explosivePrefab = explosion.transform;
+			Engine.Step();
+			shell.SendMessage("OnCollisionEnter", new Collision(Add<Collider>(hit)));
+			Engine.Step();
+		}
+		Assert.Equal(-5f + 100, player.health);
+		Assert.Equal(150f, barrier.health);
+		Assert.Equal("camshake_tankshell", GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/cam_animnode").animation.playing);
+		Assert.NotNull(GameObject.Find("explosion(Clone)"));
+		Engine.Run(2.1f);
+		Assert.Null(GameObject.Find("shell"));
+	}
+
+	[Fact]
+	public void Sniper_walks_its_path_and_its_death_frees_the_slot_and_counts()
+	{
+		Add<iTweenPath>(Make("path", null, true)).pathName = "roof";
+		((iTweenPath)GameObject.Find("path").GetComponent(typeof(iTweenPath))).nodes.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(10, 0, 0) });
+		SniperSpawner_script spawner = Add<SniperSpawner_script>(Make("_SuperSpawner", null, true));
+		spawner.path_occupied[1] = true;
+		spawner.enemy_amount = 1;
+		GameObject go = Make("sniper");
+		Add<Collider>(go);
+		EnemyDamageReceiver health = Add<EnemyDamageReceiver>(go);
+		sniper_control s = Add<sniper_control>(go);
+		s.path_name = "roof";
+		s.path_ID = 1;
+		s.hitpoints_max = 100;
+		s.xp_earn = 20;
+		go.SetActive(true);
+		Engine.Run(4);
+		Assert.Equal(10f, go.transform.position.x, 3);
+		Assert.True(Stuff.sniper_on_roof);
+		health.hitPoints = 0;
+		Engine.Step();
+		Assert.False(spawner.path_occupied[1]);
+		Assert.Equal(0, spawner.enemy_amount);
+		Assert.Equal(1, Stuff.level_sniper_kills);
+		Assert.Equal(20, Stuff.level_xp);
+		Engine.Run(2.1f);
+		Assert.False(go);
+	}
+
+	[Fact]
+	public void Soldier_sprite_plays_death_and_its_gun_stops_while_paused()
+	{
+		GameObject enemy = Make("badguy", null, true);
+		Add<CharacterController>(enemy);
+		Add<Brain>(enemy).current_mode = aiStates.Cover;
+		Add<AIPath>(enemy);
+		Add<AudioSource>(enemy);
+		Add<enemy_voice>(enemy);
+		EnemyDamageReceiver health = Add<EnemyDamageReceiver>(enemy);
+		GameObject sprite = Make("sprite", enemy);
+		exSpriteAnimation clips = Add<exSpriteAnimation>(sprite);
+		Add<anim_player>(sprite);
+		enemy_gun gun = Add<enemy_gun>(sprite);
+		gun.enabled = false;
+		sprite.SetActive(true);
+		Stuff.paused = true;
+		Engine.Step();
+		Assert.False(gun.enabled);
+		Stuff.paused = false;
+		health.hitPoints = 0;
+		Engine.Step();
+		Assert.True(gun.enabled);
+		Assert.True(clips.IsPlaying("die"));
+	}
+
+	[Fact]
+	public void Tank_reaches_its_path_end_and_fires_at_its_target()
+	{
+		Add<iTweenPath>(Make("path", null, true)).pathName = "street";
+		((iTweenPath)GameObject.Find("path").GetComponent(typeof(iTweenPath))).nodes.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(0, 0, 30) });
+		GameObject tank = Make("tank");
+		Add<tank_control>(tank).path_name = "street";
+		Add<AudioSource>(tank);
+		Make("shoot_from", tank, true);
+		tank_fire fire = Add<tank_fire>(tank);
+		fire.target = heart;
+		fire.bulletPrefab = bullet;
+		fire.muzzleflash = bullet;
+		tank.SetActive(true);
+		Engine.Run(21.5f);
+		Assert.True(Stuff.take_out_tank);
+		fire.ready_to_fire = true;
+		Engine.Run(6);
+		Assert.True(Shots() > 0);
+	}
+
+	[Fact]
+	public void Spinner_turns_two_turns_a_second()
+	{
+		GameObject go = Make("jetfire", null, true);
+		Add<aircraft_jetfire_spin>(go);
+		Engine.Run(0.125f, 0.025f);
+		Assert.Equal(90f, go.transform.localEulerAngles.y, 1);
+	}
+}
