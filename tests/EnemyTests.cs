@@ -204,4 +204,29 @@ public class EnemyTests : Scene
 		Engine.Run(0.125f, 0.025f);
 		Assert.Equal(90f, go.transform.localEulerAngles.y, 1);
 	}
+
+	[Fact]
+	public void Path_sprite_runs_by_direction_and_shadow_darkens_the_gun()
+	{
+		GameObject enemy = Make("badguy", null, true);
+		Add<Rigidbody>(enemy);
+		Add<defend_enemy_control>(enemy);
+		Add<EnemyDamageReceiver>(enemy);
+		defend_enemy_direction dir = Add<defend_enemy_direction>(enemy);
+		GameObject sprite = Make("gun_aim", enemy);
+		exSpriteAnimation clips = Add<exSpriteAnimation>(sprite);
+		Add<EnemyHeadDamageReceiver>(sprite);
+		Add<anim_player_Defend_PATH>(sprite);
+		Add<Renderer>(sprite);
+		Add<sprite_lookat>(sprite).target = heart;
+		sprite.SetActive(true);
+		dir.direction = "right";
+		Engine.Run(0.1f);
+		Assert.True(clips.IsPlaying("run_45R"));
+		Assert.Equal(new Vector3(0, 0, 1), sprite.transform.forward);
+		GameObject shade = Make("shade", null, true);
+		Add<trigger_shadow_script>(shade);
+		shade.SendMessage("OnTriggerEnter", Add<Collider>(enemy));
+		Assert.Equal(0.12f, sprite.renderer.material.colors["_Emission"].r);
+	}
 }
