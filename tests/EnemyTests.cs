@@ -229,4 +229,35 @@ public class EnemyTests : Scene
 		shade.SendMessage("OnTriggerEnter", Add<Collider>(enemy));
 		Assert.Equal(0.12f, sprite.renderer.material.colors["_Emission"].r);
 	}
+
+	[Fact]
+	public void Shotgun_fires_pellets_and_aircraft_fires_once_ready()
+	{
+		GameObject enemy = Make("badguy", null, true);
+		Add<CharacterController>(enemy);
+		Add<Brain>(enemy).current_mode = aiStates.Attacking;
+		GameObject gun = Make("gun", enemy);
+		Add<AudioSource>(gun);
+		Make("shoot_from", gun, true);
+		Make("muzzle_from", gun, true);
+		enemy_gun_shotgun g = Add<enemy_gun_shotgun>(gun);
+		g.bulletPrefab = bullet;
+		g.muzzleflash = Engine.Prefab(Make("flash")).transform;
+		gun.SetActive(true);
+		Engine.Run(4);
+		Assert.Equal(0, Shots() % g.projectileCount);
+		Assert.NotNull(GameObject.Find("counted"));
+		gun.SetActive(false);
+		GameObject plane = Make("plane");
+		Add<AudioSource>(plane);
+		aircraft_fire fire = Add<aircraft_fire>(plane);
+		fire.bulletPrefab = bullet;
+		fire.muzzleflash = bullet;
+		plane.SetActive(true);
+		Engine.Run(3);
+		Assert.Equal(0, Shots());
+		fire.ready_to_fire = true;
+		Engine.Run(4);
+		Assert.True(Shots() > 0);
+	}
 }
