@@ -260,4 +260,27 @@ public class EnemyTests : Scene
 		Engine.Run(4);
 		Assert.True(Shots() > 0);
 	}
+
+	[Fact]
+	public void Twin_tank_guns_fire_in_turn_when_the_turret_is_ready()
+	{
+		GameObject turret = Make("turret");
+		tank_B_aim aim = Add<tank_B_aim>(turret);
+		foreach (bool second in new[] { false, true })
+		{
+			GameObject gun = Make("gun", turret, true);
+			Add<AudioSource>(gun);
+			tank_B_fire fire = Add<tank_B_fire>(gun);
+			fire.second_gun = second;
+			fire.bulletPrefab = bullet;
+			fire.muzzleflash = bullet;
+		}
+		turret.SetActive(true);
+		Engine.Run(6);
+		Assert.Equal(0, Shots());
+		aim.ready_to_fire = true;
+		Engine.Run(12);
+		Assert.True(Shots() >= 2);
+		Assert.True(turret.transform.forward.z > 0.99f);
+	}
 }
