@@ -2,6 +2,7 @@
  * Enemy jobs: guns firing on their cooldowns and holding fire, shells, sprites, paths and
  * per-frame effects.
  */
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -66,15 +67,9 @@ public class EnemyTests : Scene
 	[Fact]
 	public void Path_sniper_fires_only_while_still_and_crouch_moves_the_rifle()
 	{
-		Add<SniperSpawner_script>(Make("_SuperSpawner", null, true));
-		GameObject root = Make("sniper", null, true);
-		Rigidbody body = Add<Rigidbody>(root);
-		Add<Collider>(root);
-		Add<EnemyDamageReceiver>(root);
-		Add<sniper_control>(root).hitpoints_max = 100;
-		GameObject sprite = Make("sprite", root, true);
-		anim_player_Sniper_PATH anim = Add<anim_player_Sniper_PATH>(sprite);
-		anim.is_crouching = true;
+		GameObject sprite = PathSniper();
+		Rigidbody body = sprite.transform.parent.rigidbody;
+		((anim_player_Sniper_PATH)sprite.GetComponent(typeof(anim_player_Sniper_PATH))).is_crouching = true;
 		GameObject gun = Make("gun", sprite);
 		Add<AudioSource>(gun);
 		enemy_gun_Sniper_PATH g = Add<enemy_gun_Sniper_PATH>(gun);
@@ -88,6 +83,19 @@ public class EnemyTests : Scene
 		body.velocity = new Vector3();
 		Engine.Run(6);
 		Assert.True(Shots() > 0);
+	}
+
+	GameObject PathSniper()
+	{
+		Add<SniperSpawner_script>(Make("_SuperSpawner", null, true));
+		GameObject root = Make("sniper", null, true);
+		Add<Rigidbody>(root);
+		Add<Collider>(root);
+		Add<EnemyDamageReceiver>(root);
+		Add<sniper_control>(root).hitpoints_max = 100;
+		GameObject sprite = Make("sprite", root, true);
+		Add<anim_player_Sniper_PATH>(sprite);
+		return sprite;
 	}
 
 	[Fact]
@@ -282,5 +290,207 @@ public class EnemyTests : Scene
 		Engine.Run(12);
 		Assert.True(Shots() >= 2);
 		Assert.True(turret.transform.forward.z > 0.99f);
+	}
+
+	[Fact]
+	public void Path_sniper_grenade_is_thrown_harder_the_farther_the_player()
+	{
+		GameObject gun = Make("gun", PathSniper());
+		Add<AudioSource>(gun);
+		enemy_gun_Sniper_PATH_grenade g = Add<enemy_gun_Sniper_PATH_grenade>(gun);
+		g.bulletPrefab = bullet;
+		g.muzzleflash = bullet;
+		gun.SetActive(true);
+		Engine.Run(6);
+		Rigidbody grenade = GameObject.Find("bullet(Clone)").rigidbody;
+		Assert.InRange(grenade.velocity.z, 45f, 46f);
+		Assert.Equal(-300f, grenade.torque.x);
+	}
+
+	[Fact]
+	public void Sniper_rifle_fires_only_while_its_body_is_still_and_not_in_cover()
+	{
+		GameObject enemy = Make("sniper", null, true);
+		CharacterController body = Add<CharacterController>(enemy);
+		Brain_Sniper brain = Add<Brain_Sniper>(enemy);
+		brain.current_mode = aiStates_Sniper.Attacking;
+		GameObject gun = Make("gun", enemy);
+		Add<AudioSource>(gun);
+		enemy_gun_Sniper g = Add<enemy_gun_Sniper>(gun);
+		g.brain = brain;
+		g.controller = body;
+		g.anim = Add<anim_player_Sniper>(enemy);
+		g.bulletPrefab = bullet;
+		g.muzzleflash = bullet;
+		body.velocity = new Vector3(2, 0, 0);
+		gun.SetActive(true);
+		Engine.Run(8);
+		Assert.Equal(0, Shots());
+		body.velocity = new Vector3();
+		Engine.Run(8);
+		Assert.True(Shots() > 0);
+		Assert.Equal(new Vector3(0.128f, 0.14f, 0), gun.transform.localPosition);
+		brain.current_mode = aiStates_Sniper.Cover;
+		Engine.Run(3);
+		Shots();
+		Engine.Run(8);
+		Assert.Equal(0, Shots());
+	}
+
+	Vector3 Launch(GameObject gun, System.Action ready)
+	{
+		Add<AudioSource>(gun);
+		Make("shoot_from", gun, true);
+		gun.SetActive(true);
+		Engine.Run(8);
+		Assert.Equal(0, Shots());
+		ready();
+		Engine.Run(8);
+		Vector3 v = GameObject.Find("bullet(Clone)").rigidbody.velocity;
+		Assert.True(Shots() > 0);
+		gun.SetActive(false);
+		return v;
+	}
+
+	[Fact]
+	public void Mech_and_grenade_launchers_fire_at_the_tank_target_once_ready()
+	{
+		Make("tank_target", Make("Barrier_System", null, true), true).transform.position = new Vector3(0, 0, 20);
+		mech_fire_gun mech = Add<mech_fire_gun>(Make("mech"));
+		mech.bulletPrefab = mech.muzzleflash = bullet;
+		Assert.Equal(120f, Launch(mech.gameObject, () => mech.ready_to_fire = true).z, 3);
+		aircraft_fire_grenade plane = Add<aircraft_fire_grenade>(Make("plane"));
+		plane.bulletPrefab = plane.muzzleflash = bullet;
+		Assert.Equal(400 * 1.5f * 0.02f, Launch(plane.gameObject, () => plane.ready_to_fire = true).z, 3);
+		tank_fire_grenade tank = Add<tank_fire_grenade>(Make("tank"));
+		tank.bulletPrefab = tank.muzzleflash = bullet;
+		Vector3 shot = Launch(tank.gameObject, () => tank.ready_to_fire = true);
+		Assert.Equal(400 / 2.2f * 0.02f, shot.z, 3);
+		Assert.InRange(shot.y, 19.5f, 20.5f);
+	}
+
+	[Fact]
+	public void Sniper_path_sprite_runs_right_then_hurts_then_dies()
+	{
+		GameObject enemy = Make("badguy", null, true);
+		Add<Rigidbody>(enemy);
+		Add<defend_enemy_control>(enemy);
+		EnemyDamageReceiver health = Add<EnemyDamageReceiver>(enemy);
+		Add<defend_enemy_direction>(enemy).direction = "right";
+		GameObject sprite = Make("gun_aim", enemy);
+		exSpriteAnimation clips = Add<exSpriteAnimation>(sprite);
+		Add<EnemyHeadDamageReceiver_Sniper_PATH>(sprite);
+		Add<anim_player_Defend_PATH_sniper>(sprite);
+		sprite.SetActive(true);
+		Engine.Step();
+		Assert.True(clips.IsPlaying("run_R"));
+		health.hitPoints = 60;
+		Engine.Step();
+		Assert.True(clips.IsPlaying("hurt"));
+		health.hitPoints = 0;
+		Engine.Step();
+		Assert.True(clips.IsPlaying("die"));
+		GameObject menu = Make("menu_soldier");
+		exSpriteAnimation menuClips = Add<exSpriteAnimation>(menu);
+		Add<menu_playanim>(menu);
+		menu.SetActive(true);
+		Engine.Step();
+		Assert.True(menuClips.IsPlaying("run_45R"));
+	}
+
+	[Fact]
+	public void Voice_always_speaks_a_death_line_but_no_hurt_line_once_the_mission_ends()
+	{
+		GameObject enemy = Make("badguy");
+		AudioSource audio = Add<AudioSource>(enemy);
+		enemy_voice voice = Add<enemy_voice>(enemy);
+		voice.audio_die = new[] { new AudioClip("die_a", 2), new AudioClip("die_b", 2) };
+		voice.audio_hurt = new[] { new AudioClip("hurt_a", 2), new AudioClip("hurt_b", 2) };
+		enemy.SetActive(true);
+		Engine.Step();
+		Assert.InRange(audio.pitch, 0.8f, 1.2f);
+		voice.PlayVoice("die");
+		Assert.Contains(audio.clip, voice.audio_die);
+		Assert.True(audio.isPlaying);
+		Stuff.mission_complete = true;
+		for (int i = 0; i < 30; i++)
+		{
+			voice.PlayVoice("hurt");
+		}
+		Assert.Contains(audio.clip, voice.audio_die);
+		Stuff.mission_complete = false;
+		for (int i = 0; i < 30; i++)
+		{
+			voice.PlayVoice("hurt");
+		}
+		Assert.Contains(audio.clip, voice.audio_hurt);
+	}
+
+	[Fact]
+	public void Sky_path_and_mech_path_carry_their_objects_along()
+	{
+		foreach (string name in new[] { "path_sky_1", "ruined_city_path_mech_1" })
+		{
+			iTweenPath p = Add<iTweenPath>(Make(name, null, true));
+			p.pathName = name;
+			p.nodes.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(0, 0, 100) });
+		}
+		GameObject plane = Make("plane");
+		Add<path_test>(plane);
+		GameObject mech = Make("mech");
+		Add<mech_lookat>(mech).path_name = "ruined_city_path_mech_1";
+		plane.SetActive(true);
+		mech.SetActive(true);
+		Engine.Run(0.9f);
+		Assert.Equal(0f, plane.transform.position.z);
+		Engine.Run(15.2f);
+		Assert.Equal(100f, plane.transform.position.z, 2);
+		// The mech starts at 1% and gains 0.1% a frame for the 322 frames.
+		Assert.Equal(1f + 0.1f * 322, mech.transform.position.z, 0);
+	}
+
+	[Fact]
+	public void Per_frame_effects_spin_turn_scroll_tracks_and_flip_shadow()
+	{
+		GameObject field = Make("forcefield", null, true);
+		Add<aircraft_forcefield_spin>(field);
+		GameObject turret = Make("turret", null, true);
+		turret.transform.Rotate(0, 40, 0);
+		GameObject top = Make("top");
+		Add<tank_B_turret_turn>(top).turrent_turn = turret.transform;
+		top.SetActive(true);
+		Rigidbody[] tanks = new Rigidbody[2];
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject tank = Make("tank");
+			tanks[i] = Add<Rigidbody>(tank);
+			tanks[i].velocity = new Vector3(-10, 0, 4);
+			GameObject aim = Make("tank_aim", tank, true);
+			foreach (string track in new[] { "right_track", "left_track", "tracks" })
+			{
+				Add<Renderer>(Make(track, aim, true));
+			}
+		}
+		Add<tank_track_animator>(tanks[0].gameObject);
+		Add<tank_track_animator_single>(tanks[0].gameObject);
+		Add<tank_B_track_animator>(tanks[1].gameObject);
+		tanks[0].gameObject.SetActive(true);
+		tanks[1].gameObject.SetActive(true);
+		Engine.Run(0.125f, 0.025f);
+		Assert.Equal(90f, field.transform.localEulerAngles.z, 1);
+		Assert.Equal(turret.transform.rotation.y, top.transform.rotation.y);
+		Material[] a = tanks[0].transform.Find("tank_aim").Cast<Transform>().Select(t => t.renderer.material).ToArray();
+		Assert.True(a[0].mainTextureOffset.y > 0);
+		Assert.All(a, m => Assert.Equal(a[0].mainTextureOffset, m.mainTextureOffset));
+		Assert.Equal(-a[0].mainTextureOffset.y, tanks[1].transform.Find("tank_aim/tracks").renderer.material.mainTextureOffset.y, 5);
+		GameObject badguy = Make("badguy_1", null, true);
+		Add<in_shadow>(badguy);
+		Material gun = Add<Renderer>(Make("gun_aim", badguy, true)).material;
+		GameObject shade = Make("wall_shade", null, true);
+		Add<trigger_shadow_walled_city_A>(shade);
+		shade.SendMessage("OnTriggerEnter", Add<Collider>(badguy));
+		Assert.Equal(34 / 255f, gun.colors["_Emission"].r, 3);
+		shade.SendMessage("OnTriggerEnter", Add<Collider>(badguy));
+		Assert.Equal(120 / 255f, gun.colors["_Emission"].r, 3);
 	}
 }
