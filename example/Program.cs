@@ -11,15 +11,7 @@ public static class Program
 	{
 		TutorialScene scene = new TutorialScene();
 		scene.Build();
-		while (Application.loadedLevelName != "title_screen" && Time.time < 300)
-		{
-			scene.Step();
-			if (Stuff.new_subtitle)
-			{
-				Stuff.new_subtitle = false;
-				Console.WriteLine(Time.time.ToString("F2").PadLeft(7) + "s  " + scene.tutorial.subtitle.text);
-			}
-		}
+		scene.Play(line => Console.WriteLine(Time.time.ToString("F2").PadLeft(7) + "s  " + line));
 		Console.WriteLine("level loaded: " + Application.loadedLevelName);
 		Console.WriteLine("tutorial complete: " + Stuff.tutorial_complete);
 	}

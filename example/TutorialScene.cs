@@ -106,6 +106,20 @@ public class TutorialScene
 		return pushed || (button.activeSelf && arrow.activeSelf);
 	}
 
+	/// <summary>Steps until "title_screen" is loaded (at most 300 s), handing each new subtitle on.</summary>
+	public virtual void Play(Action<string> subtitle)
+	{
+		while (Application.loadedLevelName != "title_screen" && Time.time < 300)
+		{
+			Step();
+			if (Stuff.new_subtitle)
+			{
+				Stuff.new_subtitle = false;
+				subtitle(tutorial.subtitle.text);
+			}
+		}
+	}
+
 	/// <summary>One frame of the player's part, then one frame of the engine.</summary>
 	public virtual void Step()
 	{

@@ -13,15 +13,7 @@ public class TutorialTests : Scene
 		TutorialScene scene = new TutorialScene();
 		scene.Build();
 		List<string> lines = new List<string>();
-		while (Application.loadedLevelName != "title_screen" && Time.time < 300)
-		{
-			scene.Step();
-			if (Stuff.new_subtitle)
-			{
-				Stuff.new_subtitle = false;
-				lines.Add(scene.tutorial.subtitle.text);
-			}
-		}
+		scene.Play(lines.Add);
 		string[] keys = { "TUTORIAL_GETUP", "TUTORIAL_ENEMYARTILLERY", "TUTORIAL_MEDKIT", "TUTORIAL_ENEMYHOSTILES", "TUTORIAL_DRAGSCREEN", "TUTORIAL_NICEWORK", "TUTORIAL_ALERTSOLDIERS", "TUTORIAL_SHOOT", "TUTORIAL_BUYAMMO", "TUTORIAL_RELOAD", "TUTORIAL_SHORTBURST", "TUTORIAL_GOODKILL", "TUTORIAL_SNIPER", "TUTORIAL_CROUCH", "TUTORIAL_BARRIER", "TUTORIAL_AIM", "TUTORIAL_TAKEOUTSNIPER", "TUTORIAL_SNIPERDOWN", "TUTORIAL_TANK", "TUTORIAL_DODAMGE", "TUTORIAL_AIRSTRIKE", "SUBTITLE_BOMBERS_BOMBSAWAY", "TUTORIAL_ALLCLEAR", "TUTORIAL_GOODJOBBASE" };
 		Assert.Equal(System.Array.ConvertAll(keys, Language.Get), lines.ToArray());
 		Assert.Equal("title_screen", Application.loadedLevelName);
