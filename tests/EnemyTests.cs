@@ -14,7 +14,7 @@ public class EnemyTests : Scene
 	public EnemyTests()
 	{
 		Add<PlayerHealth>(Make("Player", null, true));
-		GameObject cam = Make("Weapon Camera", Make("controlfreakB", Make("controlfreakA", GameObject.Find("Player"), true), true), true);
+		GameObject cam = MakePath("controlfreakA/controlfreakB/Weapon Camera", GameObject.Find("Player"));
 		heart = Make("heart", cam, true);
 		heart.transform.position = new Vector3(0, 0, 50);
 		Add<Animation>(Make("cam_animnode", cam, true));
@@ -355,7 +355,7 @@ public class EnemyTests : Scene
 	[Fact]
 	public void Mech_and_grenade_launchers_fire_at_the_tank_target_once_ready()
 	{
-		Make("tank_target", Make("Barrier_System", null, true), true).transform.position = new Vector3(0, 0, 20);
+		MakePath("Barrier_System/tank_target").transform.position = new Vector3(0, 0, 20);
 		mech_fire_gun mech = Add<mech_fire_gun>(Make("mech"));
 		mech.bulletPrefab = mech.muzzleflash = bullet;
 		Assert.Equal(120f, Launch(mech.gameObject, () => mech.ready_to_fire = true).z, 3);

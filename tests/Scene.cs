@@ -35,6 +35,16 @@ public abstract class Scene
 		return go;
 	}
 
+	/// <summary>Active objects along a path such as "NGUI_root/Camera", under parent; returns the last.</summary>
+	protected static GameObject MakePath(string path, GameObject parent = null)
+	{
+		foreach (string name in path.Split('/'))
+		{
+			parent = Make(name, parent, true);
+		}
+		return parent;
+	}
+
 	protected static T Add<T>(GameObject go) where T : Component, new()
 	{
 		return go.AddComponent<T>();

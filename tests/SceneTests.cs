@@ -100,7 +100,7 @@ public class SceneTests : Scene
 		{
 			Stuff.location_03_missions[i] = i == 2 ? "none" : "open";
 		}
-		GameObject log = Make("ruined_city", Make("UIPanel_missionlog", Make("Panel_stats", Make("Window_Root", Make("Anchor", Make("Camera", Make("UI_Root", null, true), true), true), true), true), true), true);
+		GameObject log = MakePath("UI_Root/Camera/Anchor/Window_Root/Panel_stats/UIPanel_missionlog/ruined_city");
 		GameObject mission3 = Make("mission_3", log, true);
 		Add<read_mission_status>(Make("reader", null, true));
 		Engine.Step();
@@ -116,7 +116,7 @@ public class SceneTests : Scene
 	[Fact]
 	public void Gui_camera_size_follows_the_screen_shape()
 	{
-		Camera cam = Add<Camera>(Make("Camera", Make("NGUI_root", null, true), true));
+		Camera cam = Add<Camera>(MakePath("NGUI_root/Camera"));
 		Screen.width = 1136;
 		Screen.height = 640;
 		Add<ipad_detector_ingame>(Make("detector", null, true));
@@ -134,7 +134,7 @@ public class SceneTests : Scene
 	[Fact]
 	public void Escape_pauses_and_unpauses()
 	{
-		Add<button_pause>(Make("Button_pause", Make("Panel", Make("Anchor", Make("Camera", Make("NGUI_root", null, true), true), true), true), true));
+		Add<button_pause>(MakePath("NGUI_root/Camera/Anchor/Panel/Button_pause"));
 		Add<menu_keys>(Make("keys", null, true));
 		Engine.Step();
 		Input.Press(KeyCode.Escape);
@@ -152,7 +152,7 @@ public class SceneTests : Scene
 		level_INIT init = Add<level_INIT>(Make("INIT", null, true));
 		Add<spawner_global>(Make("_SuperSpawner", null, true)).ready = true;
 		PlayerHealth player = Add<PlayerHealth>(Make("Player", null, true));
-		Add<UILabel>(Make("Subtitle", Make("Panel", Make("Anchor", Make("Camera", Make("NGUI_root", null, true), true), true), true), true));
+		Add<UILabel>(MakePath("NGUI_root/Camera/Anchor/Panel/Subtitle"));
 		Stuff.mission_type = "TIME";
 		Stuff.time = 10;
 		timer t = Add<timer>(Make("Timer", null, true));
