@@ -33,17 +33,32 @@ public class EnemyTests : Scene
 		return n;
 	}
 
-	[Fact]
-	public void Rifle_fires_at_the_player_and_holds_fire_when_dead_or_paused()
+	/// <summary>An inactive gun object, ready for its gun script, held by an attacking soldier.</summary>
+	GameObject Gunman(out Brain brain)
 	{
 		GameObject enemy = Make("badguy", null, true);
 		Add<CharacterController>(enemy);
-		Brain brain = Add<Brain>(enemy);
+		brain = Add<Brain>(enemy);
 		brain.current_mode = aiStates.Attacking;
 		GameObject gun = Make("gun", enemy);
 		Add<AudioSource>(gun);
 		Make("shoot_from", gun, true);
 		Make("muzzle_from", gun, true);
+		return gun;
+	}
+
+	/// <summary>A named iTween path from the origin to end.</summary>
+	static void Path(string name, Vector3 end)
+	{
+		iTweenPath p = Add<iTweenPath>(Make(name, null, true));
+		p.pathName = name;
+		p.nodes.AddRange(new[] { new Vector3(0, 0, 0), end });
+	}
+
+	[Fact]
+	public void Rifle_fires_at_the_player_and_holds_fire_when_dead_or_paused()
+	{
+		GameObject gun = Gunman(out Brain brain);
 		enemy_gun g = Add<enemy_gun>(gun);
 		g.bulletPrefab = bullet;
 		g.muzzleflash = bullet;
@@ -130,8 +145,7 @@ public class EnemyTests : Scene
 	[Fact]
 	public void Sniper_walks_its_path_and_its_death_frees_the_slot_and_counts()
 	{
-		Add<iTweenPath>(Make("path", null, true)).pathName = "roof";
-		((iTweenPath)GameObject.Find("path").GetComponent(typeof(iTweenPath))).nodes.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(10, 0, 0) });
+		Path("roof", new Vector3(10, 0, 0));
 		SniperSpawner_script spawner = Add<SniperSpawner_script>(Make("_SuperSpawner", null, true));
 		spawner.path_occupied[1] = true;
 		spawner.enemy_amount = 1;
@@ -186,8 +200,7 @@ public class EnemyTests : Scene
 	[Fact]
 	public void Tank_reaches_its_path_end_and_fires_at_its_target()
 	{
-		Add<iTweenPath>(Make("path", null, true)).pathName = "street";
-		((iTweenPath)GameObject.Find("path").GetComponent(typeof(iTweenPath))).nodes.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(0, 0, 30) });
+		Path("street", new Vector3(0, 0, 30));
 		GameObject tank = Make("tank");
 		Add<tank_control>(tank).path_name = "street";
 		Add<AudioSource>(tank);
@@ -241,13 +254,7 @@ public class EnemyTests : Scene
 	[Fact]
 	public void Shotgun_fires_pellets_and_aircraft_fires_once_ready()
 	{
-		GameObject enemy = Make("badguy", null, true);
-		Add<CharacterController>(enemy);
-		Add<Brain>(enemy).current_mode = aiStates.Attacking;
-		GameObject gun = Make("gun", enemy);
-		Add<AudioSource>(gun);
-		Make("shoot_from", gun, true);
-		Make("muzzle_from", gun, true);
+		GameObject gun = Gunman(out _);
 		enemy_gun_shotgun g = Add<enemy_gun_shotgun>(gun);
 		g.bulletPrefab = bullet;
 		g.muzzleflash = Engine.Prefab(Make("flash")).transform;
@@ -429,12 +436,8 @@ public class EnemyTests : Scene
 	[Fact]
 	public void Sky_path_and_mech_path_carry_their_objects_along()
 	{
-		foreach (string name in new[] { "path_sky_1", "ruined_city_path_mech_1" })
-		{
-			iTweenPath p = Add<iTweenPath>(Make(name, null, true));
-			p.pathName = name;
-			p.nodes.AddRange(new[] { new Vector3(0, 0, 0), new Vector3(0, 0, 100) });
-		}
+		Path("path_sky_1", new Vector3(0, 0, 100));
+		Path("ruined_city_path_mech_1", new Vector3(0, 0, 100));
 		GameObject plane = Make("plane");
 		Add<path_test>(plane);
 		GameObject mech = Make("mech");
