@@ -2,8 +2,9 @@
  * Stand-in for the Unity engine's player loop, which cannot be had here. It keeps the live game
  * objects and steps them frame by frame in Unity's order: Awake, Main and OnEnable when a script
  * becomes active, Start before its first Update, then each frame Update, due coroutines, due
- * InvokeRepeating calls, and the destruction of objects whose delay has passed. The example and
- * the tests call Step or Run to advance time; nothing here renders or simulates physics.
+ * InvokeRepeating calls, and the destruction of objects whose delay has passed. A script's
+ * exception is written to standard error and the frame goes on, as the engine logs it. The
+ * example and the tests call Step or Run to advance time; nothing here renders or simulates physics.
  */
 using System;
 using System.Collections;
@@ -174,7 +175,17 @@ namespace UnityEngine
 			{
 				return false;
 			}
-			object result = m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null);
+			object result;
+			try
+			{
+				result = m.Invoke(target, m.GetParameters().Length == 1 ? new object[] { arg } : null);
+			}
+			catch (TargetInvocationException ex)
+			{
+				// As in the engine, a script's exception is logged and the frame goes on.
+				Console.Error.WriteLine(ex.InnerException);
+				return true;
+			}
 			if (result is IEnumerator e && target is MonoBehaviour mb)
 			{
 				mb.StartCoroutine(e);
@@ -229,7 +240,18 @@ namespace UnityEngine
 			while (stack.Count > 0)
 			{
 				IEnumerator top = stack.Peek();
-				if (!top.MoveNext())
+				bool more;
+				try
+				{
+					more = top.MoveNext();
+				}
+				catch (Exception ex)
+				{
+					// A coroutine that throws is logged and stops; the frame goes on.
+					Console.Error.WriteLine(ex);
+					break;
+				}
+				if (!more)
 				{
 					stack.Pop();
 					continue;

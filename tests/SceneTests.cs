@@ -95,22 +95,32 @@ public class SceneTests : Scene
 		Engine.Step();
 		Assert.False(Stuff.recheck_locations);
 		Assert.Equal("7", recheck.stats.level_label.text);
-		Stuff.missions_loaded = true;
-		for (int i = 0; i < 50; i++)
-		{
-			Stuff.location_03_missions[i] = i == 2 ? "none" : "open";
-		}
-		GameObject log = MakePath("UI_Root/Camera/Anchor/Window_Root/Panel_stats/UIPanel_missionlog/ruined_city");
-		GameObject mission3 = Make("mission_3", log, true);
-		Add<read_mission_status>(Make("reader", null, true));
-		Engine.Step();
-		Assert.False(mission3.activeSelf);
 		Stuff.mg_player_array[0] = 50000;
 		GameObject signs = Make("signs");
 		turn_off_locked_sign t = Add<turn_off_locked_sign>(signs);
 		t.sign1 = t.sign2 = t.sign3 = t.sign4 = Make("sign", null, true);
 		signs.SetActive(true);
 		Assert.False(t.sign1.activeSelf);
+	}
+
+	[Fact]
+	public void Hidden_mission_entries_leave_later_scripts_running()
+	{
+		Stuff.missions_loaded = true;
+		for (int i = 0; i < 50; i++)
+		{
+			Stuff.location_03_missions[i] = i == 2 || i == 7 || i == 49 ? "none" : "open";
+		}
+		GameObject log = MakePath("UI_Root/Camera/Anchor/Window_Root/Panel_stats/UIPanel_missionlog/ruined_city");
+		GameObject[] hidden = { Make("mission_3", log, true), Make("mission_8", log, true), Make("mission_50", log, true) };
+		GameObject shown = Make("mission_4", log, true);
+		Add<read_mission_status>(Make("reader", null, true));
+		GameObject field = Make("forcefield", null, true);
+		Add<aircraft_forcefield_spin>(field);
+		Engine.Run(0.25f, 0.025f);
+		Assert.All(hidden, go => Assert.False(go.activeSelf));
+		Assert.True(shown.activeSelf);
+		Assert.Equal(180f, field.transform.localEulerAngles.z, 1);
 	}
 
 	[Fact]
