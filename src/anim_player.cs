@@ -1,11 +1,11 @@
 /*
  * Picks an enemy soldier's sprite clip and voice line each frame from its health, headshot flag,
  * AI mode and CharacterController velocity. Start collects the components it needs from the parent
- * object and from this object. Update checks hurt, then death, then headshot, and otherwise drives
- * the movement clips, calling Run for the running modes. Flags such as top_speed_reached,
- * playing_slowdown, was_walking, stopped and R45_to_stop carry state between frames. They let
- * transition and stop clips play once before the next loop begins. Update also disables the
- * enemy_gun while the game is paused and enables it again afterwards.
+ * object and from this object. Update checks hurt, then death, then headshot, and otherwise, until
+ * dead is set, drives the movement clips, calling Run for the running modes. Flags such as
+ * top_speed_reached, playing_slowdown, was_walking, stopped and R45_to_stop carry state between
+ * frames. They let transition and stop clips play once before the next loop begins. Update also
+ * disables the enemy_gun while the game is paused and enables it again afterwards.
  */
 using UnityEngine;
 
@@ -77,21 +77,20 @@ public class anim_player : MonoBehaviour
 			acting_hurt = false;
 		}
 		// Check that enemies hasve not played dead
-		else if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
+		else if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
-			// The IsPlaying checks keep die or headshot from restarting on every frame while one
-			// of them runs.
+			// The dead flag lets die or headshot play once; no movement clip replaces it.
 			dead = true;
 			PlayDead();
 		}
-		else if (brain_script.headshot == true && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
+		else if (brain_script.headshot == true && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
 			// A headshot leads to death whatever hitPoints holds.
 			dead = true;
 			PlayDead();
 		}
 		// Else play moving animations
-		else
+		else if (!dead)
 		{
 			// Check if jumping from one link to the other
 			
@@ -139,8 +138,8 @@ public class anim_player : MonoBehaviour
 			{
 			current_mode_memory = "Attacking";
 			
-				// A z velocity of exactly 0 passes both this check and the backward checks below.
-				if(controller.velocity.z >= 0 && !ex_SpriteAnimation.IsPlaying("walk_forward"))
+				// A z velocity of exactly 0 passes neither, leaving the stop clips below to play.
+				if(controller.velocity.z > 0 && !ex_SpriteAnimation.IsPlaying("walk_forward"))
 				{
 				ex_SpriteAnimation.Play("walk_forward");
 				is_playing = true;		
@@ -149,7 +148,7 @@ public class anim_player : MonoBehaviour
 				
 				// The stopped flag lets this transition play only once after standing still;
 				// walk_backward takes over once it has ended.
-				if(controller.velocity.z <= 0 && !ex_SpriteAnimation.IsPlaying("stop_to_walk_backwards") && stopped == true)
+				if(controller.velocity.z < 0 && !ex_SpriteAnimation.IsPlaying("stop_to_walk_backwards") && stopped == true)
 				{
 				ex_SpriteAnimation.Play("stop_to_walk_backwards");
 				is_playing = true;
@@ -157,7 +156,7 @@ public class anim_player : MonoBehaviour
 				stopped = false;
 				}
 				
-				if(controller.velocity.z <= 0 && !ex_SpriteAnimation.IsPlaying("stop_to_walk_backwards") && !ex_SpriteAnimation.IsPlaying("walk_backward") && stopped == false)
+				if(controller.velocity.z < 0 && !ex_SpriteAnimation.IsPlaying("stop_to_walk_backwards") && !ex_SpriteAnimation.IsPlaying("walk_backward") && stopped == false)
 				{
 				ex_SpriteAnimation.Play("walk_backward");
 				is_playing = true;

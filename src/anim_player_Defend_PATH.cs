@@ -42,14 +42,14 @@ public class anim_player_Defend_PATH : MonoBehaviour
 	{
 		// We check what animation to play depending on the enemy current mode		
 		
-		if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
+		if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
 			// The IsPlaying checks keep die or headshot from restarting on every frame while one
 			// of them runs.
 			dead = true;
 			ex_SpriteAnimation.Play("die");
 		}
-		else if (brain_script.headshot == true && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
+		else if (brain_script.headshot == true && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
 			dead = true;
 			// A headshot leads to death whatever hitPoints holds.
@@ -75,6 +75,7 @@ public class anim_player_Defend_PATH : MonoBehaviour
 		if(enemy_direction.direction == "right")
 		{		
 			// Move to the Right
+			transition_played = false;
 			if(ex_SpriteAnimation.IsPlaying("run_forward"))
 			ex_SpriteAnimation.Play("run_forward_to_R");
 			
@@ -84,6 +85,7 @@ public class anim_player_Defend_PATH : MonoBehaviour
 		else if(enemy_direction.direction == "left")
 		{		
 			// Move to the Left	
+			transition_played = false;
 			if(ex_SpriteAnimation.IsPlaying("run_forward"))
 			ex_SpriteAnimation.Play("run_forward_to_L");
 			

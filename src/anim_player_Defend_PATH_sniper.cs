@@ -57,14 +57,14 @@ public class anim_player_Defend_PATH_sniper : MonoBehaviour
 			acting_hurt = false;
 		}
 		// Check that enemies hasve not played dead
-		else if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
+		else if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
 			// The IsPlaying checks stop die or headshot from restarting every frame while one of
 			// them runs.
 			dead = true;
 			ex_SpriteAnimation.Play("die");
 		}
-		else if (brain_script.headshot == true && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
+		else if (brain_script.headshot == true && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
 			// A headshot leads to death whatever hitPoints holds.
 			dead = true;
@@ -90,6 +90,7 @@ public class anim_player_Defend_PATH_sniper : MonoBehaviour
 		if(enemy_direction.direction == "right")
 		{		
 			// Move to the Right
+			transition_played = false;
 			if(ex_SpriteAnimation.IsPlaying("run_forward"))
 			ex_SpriteAnimation.Play("run_forward_to_R");
 			
@@ -99,6 +100,7 @@ public class anim_player_Defend_PATH_sniper : MonoBehaviour
 		else if(enemy_direction.direction == "left")
 		{		
 			// Move to the Left	
+			transition_played = false;
 			if(ex_SpriteAnimation.IsPlaying("run_forward"))
 			ex_SpriteAnimation.Play("run_forward_to_L");
 			

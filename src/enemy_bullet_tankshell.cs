@@ -47,7 +47,8 @@ public class enemy_bullet_tankshell : MonoBehaviour
 			renderer.enabled = false;
 			Destroy(child);
 			// The shell is hidden at once but removed only after 2 s, which leaves time for the
-			// hit sound to play.
+			// hit sound to play. Stopping the lifespan wait in Start keeps it from going sooner.
+			StopAllCoroutines();
 			Destroy(gameObject,2);
 
 			audio.clip = playerhit_sound;

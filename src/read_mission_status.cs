@@ -27,7 +27,12 @@ public class read_mission_status : MonoBehaviour
 			// Slots count from zero but entry names from one, so slot 0 maps to mission_1 and slot
 			// 49 to mission_50.
 			mission_name = RuntimeServices.op_Addition("UI_Root/Camera/Anchor/Window_Root/Panel_stats/UIPanel_missionlog/ruined_city/mission_", num + 1);
-			GameObject.Find(mission_name).SetActiveRecursively(false);
+			// Find skips inactive objects, so an entry hidden on an earlier frame is not found again.
+			GameObject entry = GameObject.Find(mission_name);
+			if (entry != null)
+			{
+				entry.SetActiveRecursively(false);
+			}
 			num++;
 		}
 	}

@@ -4,9 +4,9 @@
  * repair video is pending it calls CheckifNeedRepair, which maps the selected item to a stock slot
  * and asks CalculateVideoAmount for the label and target value. A click starts the video and
  * raises Stuff.video_repair_armor. Once Stuff.videoAd_closed is seen, ResetButton lowers that flag
- * three seconds later if another ad is ready. The next CheckifNeedRepair then writes
- * repaired_amount into the slot if Stuff.vidrepair_armor_complete is set, and Done clears that
- * flag so the repair lands once.
+ * three seconds later, or once another ad is ready. The next CheckifNeedRepair then writes
+ * repaired_amount into the slot of the item the video was watched for if
+ * Stuff.vidrepair_armor_complete is set, and Done clears that flag so the repair lands once.
  */
 using UnityEngine;
 using System.Collections;
@@ -42,6 +42,10 @@ public class repair_button_video_control : MonoBehaviour {
 	public float hp_50;
 	public float hp_25;
 	public float repaired_amount;
+	/// <summary>
+	/// The item selected when the repair video was started; the earned repair goes to it.
+	/// </summary>
+	public string video_item;
 
 	//===============================================================================
 	//===============================================================================
@@ -126,7 +130,7 @@ public class repair_button_video_control : MonoBehaviour {
 	// Each branch matches one item identifier to a fixed array index and maximum. Armour slots
 	// count only when their bought-check value is 87, helmet slots when it is 95. Otherwise, and
 	// for an unmatched identifier, nothing is computed and video_amount keeps its last text.
-	string whatweapon = database_store.selected_item;
+	string whatweapon = Stuff.vidrepair_armor_complete ? video_item : database_store.selected_item;
 		
 		
 	    //=======LINK_ITEM_TO_ID<---
@@ -499,6 +503,7 @@ public class repair_button_video_control : MonoBehaviour {
 			// Raising this before ShowVideo makes Update switch to loading text and hold the
 			// repair check until ResetButton lowers it.
 			Stuff.video_repair_armor = true;
+			video_item = database_store.selected_item;
 			UnityAds_Control.ShowVideo();		
 
 		}
@@ -523,8 +528,8 @@ public class repair_button_video_control : MonoBehaviour {
 		// WaitForSeconds counts scaled game time, so this wait stretches with Time.timeScale.
 		yield return new WaitForSeconds(3);
 		
-		// If no ad is ready by then, video_repair_armor stays raised. CheckifNeedRepair and any
-		// pending repair stay on hold until another ResetButton run finds an ad ready.
-		if(Stuff.is_videoAd_ready) Stuff.video_repair_armor = false;
+		// If no ad is ready by then, video_repair_armor stays raised until one is.
+		while(!Stuff.is_videoAd_ready) yield return null;
+		Stuff.video_repair_armor = false;
 	}
 }

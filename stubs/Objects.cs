@@ -305,6 +305,11 @@ namespace UnityEngine
 			return new Coroutine();
 		}
 
+		public void StopAllCoroutines()
+		{
+			Engine.routines.RemoveAll(r => r.owner == this);
+		}
+
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			Engine.invocations.Add(new Invocation { owner = this, method = methodName, next = Engine.now + time, rate = repeatRate });

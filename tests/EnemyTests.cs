@@ -172,29 +172,39 @@ public class EnemyTests : Scene
 	}
 
 	[Fact]
-	public void Soldier_sprite_plays_death_and_its_gun_stops_while_paused()
+	public void Soldier_sprite_stops_walking_dies_once_and_its_gun_stops_while_paused()
 	{
 		GameObject enemy = Make("badguy", null, true);
-		Add<CharacterController>(enemy);
-		Add<Brain>(enemy).current_mode = aiStates.Cover;
+		CharacterController body = Add<CharacterController>(enemy);
+		Add<Brain>(enemy).current_mode = aiStates.Attacking;
 		Add<AIPath>(enemy);
 		Add<AudioSource>(enemy);
 		Add<enemy_voice>(enemy);
 		EnemyDamageReceiver health = Add<EnemyDamageReceiver>(enemy);
 		GameObject sprite = Make("sprite", enemy);
 		exSpriteAnimation clips = Add<exSpriteAnimation>(sprite);
+		clips.clips["walk_forward_to_stop"] = clips.clips["die"] = 0.3f;
 		Add<anim_player>(sprite);
 		enemy_gun gun = Add<enemy_gun>(sprite);
 		gun.enabled = false;
+		body.velocity = new Vector3(0, 0, 2);
 		sprite.SetActive(true);
 		Stuff.paused = true;
 		Engine.Step();
 		Assert.False(gun.enabled);
+		Assert.True(clips.IsPlaying("walk_forward"));
 		Stuff.paused = false;
+		body.velocity = new Vector3();
+		Engine.Run(1);
+		Assert.True(gun.enabled);
+		Assert.Equal("stopped", clips.playing);
+		body.velocity = new Vector3(0, 0, 2);
 		health.hitPoints = 0;
 		Engine.Step();
-		Assert.True(gun.enabled);
-		Assert.True(clips.IsPlaying("die"));
+		float died = clips.started;
+		Engine.Run(1);
+		Assert.Equal("die", clips.playing);
+		Assert.Equal(died, clips.started);
 	}
 
 	[Fact]
@@ -388,6 +398,7 @@ public class EnemyTests : Scene
 		exSpriteAnimation clips = Add<exSpriteAnimation>(sprite);
 		Add<EnemyHeadDamageReceiver_Sniper_PATH>(sprite);
 		Add<anim_player_Defend_PATH_sniper>(sprite);
+		clips.clips["die"] = 0.3f;
 		sprite.SetActive(true);
 		Engine.Step();
 		Assert.True(clips.IsPlaying("run_R"));
@@ -396,7 +407,10 @@ public class EnemyTests : Scene
 		Assert.True(clips.IsPlaying("hurt"));
 		health.hitPoints = 0;
 		Engine.Step();
-		Assert.True(clips.IsPlaying("die"));
+		float died = clips.started;
+		Engine.Run(1);
+		Assert.Equal("die", clips.playing);
+		Assert.Equal(died, clips.started);
 		GameObject menu = Make("menu_soldier");
 		exSpriteAnimation menuClips = Add<exSpriteAnimation>(menu);
 		Add<menu_playanim>(menu);

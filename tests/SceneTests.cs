@@ -104,23 +104,24 @@ public class SceneTests : Scene
 	}
 
 	[Fact]
-	public void Hidden_mission_entries_leave_later_scripts_running()
+	public void Mission_entries_hide_as_their_slots_empty()
 	{
 		Stuff.missions_loaded = true;
 		for (int i = 0; i < 50; i++)
 		{
-			Stuff.location_03_missions[i] = i == 2 || i == 7 || i == 49 ? "none" : "open";
+			Stuff.location_03_missions[i] = i == 2 || i == 49 ? "none" : "open";
 		}
 		GameObject log = MakePath("UI_Root/Camera/Anchor/Window_Root/Panel_stats/UIPanel_missionlog/ruined_city");
 		GameObject[] hidden = { Make("mission_3", log, true), Make("mission_8", log, true), Make("mission_50", log, true) };
 		GameObject shown = Make("mission_4", log, true);
 		Add<read_mission_status>(Make("reader", null, true));
-		GameObject field = Make("forcefield", null, true);
-		Add<aircraft_forcefield_spin>(field);
-		Engine.Run(0.25f, 0.025f);
+		Engine.Run(0.25f);
+		Assert.False(hidden[0].activeSelf);
+		Assert.True(hidden[1].activeSelf);
+		Stuff.location_03_missions[7] = "none";
+		Engine.Step();
 		Assert.All(hidden, go => Assert.False(go.activeSelf));
 		Assert.True(shown.activeSelf);
-		Assert.Equal(180f, field.transform.localEulerAngles.z, 1);
 	}
 
 	[Fact]

@@ -135,7 +135,7 @@ public class VideoTests : Scene
 	}
 
 	[Fact]
-	public void Repair_video_writes_the_repair_and_plays_the_star()
+	public void Repair_video_repairs_the_item_it_was_watched_for_and_plays_the_star()
 	{
 		GameObject store = Make("store", null, true);
 		store_database db = Add<store_database>(store);
@@ -166,8 +166,15 @@ public class VideoTests : Scene
 		Assert.Equal("3", r.video_amount.text);
 		button.SendMessage("OnClick");
 		Assert.True(Stuff.video_repair_armor);
+		db.selected_item = "7645875";
+		Stuff.armor_bought_check[0] = 87;
+		Stuff.armor_store_stock[0] = 50;
+		AdService.ready = false;
 		AdService.Close();
 		Engine.Run(3.5f);
+		AdService.ready = true;
+		Engine.Run(0.2f);
+		Assert.Equal(50f, Stuff.armor_store_stock[0]);
 		Assert.Equal(70f, Stuff.armor_store_stock[1]);
 		Assert.False(Stuff.vidrepair_armor_complete);
 		Assert.NotNull(GameObject.Find("star(Clone)"));
