@@ -139,18 +139,18 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		Stuff.vehicles_onscreen = 1;
 		Stuff.aircraft_onscreen = 0;
 		Stuff.total_enemies = 5;
-		barrier = ((barrier_health)((UnityEngine.GameObject)UnityEngine.GameObject.Find("Barrier_System")).GetComponent(typeof(barrier_health)));
-		player = ((PlayerHealth)((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player")).GetComponent(typeof(PlayerHealth)));
-		player_transform = (UnityEngine.GameObject)UnityEngine.GameObject.Find("Player/controlfreakA");
-		player_weapons = ((PlayerWeapons)((UnityEngine.GameObject)UnityEngine.GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera")).GetComponent(typeof(PlayerWeapons)));
-		playersetup = ((player_setup)((UnityEngine.GameObject)UnityEngine.GameObject.Find("INIT")).GetComponent(typeof(player_setup)));
-		ngui_setup = ((NGUI_setup_script_Tutorial)((UnityEngine.GameObject)UnityEngine.GameObject.Find("NGUI_setup")).GetComponent(typeof(NGUI_setup_script_Tutorial)));
-		tutorial_airstrike = ((Tutorial_Airstrike)GetComponent(typeof(Tutorial_Airstrike)));
-		music_player = (UnityEngine.GameObject)UnityEngine.GameObject.Find("MusicPlayer");
-		mousex = ((Drag)((UnityEngine.GameObject)UnityEngine.GameObject.Find("Manager/InputManager/MouseX")).GetComponent(typeof(Drag)));
-		mousey = ((Drag)((UnityEngine.GameObject)UnityEngine.GameObject.Find("Manager/InputManager/MouseY")).GetComponent(typeof(Drag)));
-		subtitle = ((UILabel)((UnityEngine.GameObject)UnityEngine.GameObject.Find("NGUI_root/Camera/Anchor/Panel/Subtitle")).GetComponent(typeof(UILabel)));
-		controlfreak = (UnityEngine.GameObject)UnityEngine.GameObject.Find("Control_Freak");
+		barrier = (barrier_health)UnityEngine.GameObject.Find("Barrier_System").GetComponent(typeof(barrier_health));
+		player = (PlayerHealth)UnityEngine.GameObject.Find("Player").GetComponent(typeof(PlayerHealth));
+		player_transform = UnityEngine.GameObject.Find("Player/controlfreakA");
+		player_weapons = (PlayerWeapons)UnityEngine.GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera").GetComponent(typeof(PlayerWeapons));
+		playersetup = (player_setup)UnityEngine.GameObject.Find("INIT").GetComponent(typeof(player_setup));
+		ngui_setup = (NGUI_setup_script_Tutorial)UnityEngine.GameObject.Find("NGUI_setup").GetComponent(typeof(NGUI_setup_script_Tutorial));
+		tutorial_airstrike = (Tutorial_Airstrike)GetComponent(typeof(Tutorial_Airstrike));
+		music_player = UnityEngine.GameObject.Find("MusicPlayer");
+		mousex = (Drag)UnityEngine.GameObject.Find("Manager/InputManager/MouseX").GetComponent(typeof(Drag));
+		mousey = (Drag)UnityEngine.GameObject.Find("Manager/InputManager/MouseY").GetComponent(typeof(Drag));
+		subtitle = (UILabel)UnityEngine.GameObject.Find("NGUI_root/Camera/Anchor/Panel/Subtitle").GetComponent(typeof(UILabel));
+		controlfreak = UnityEngine.GameObject.Find("Control_Freak");
 	}
 
 	public virtual void Start()
@@ -293,7 +293,7 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		// The fade starts 1 s in and has its own 1 s delay, so the overlay goes from 2 s to 5 s.
 		// Step_010 waits 4.5 s after 1 s, about 5.5 s, so the overlay is destroyed only after it
 		// has fully faded.
-		yield return new UnityEngine.WaitForSeconds((float)1);
+		yield return new UnityEngine.WaitForSeconds(1);
 		playeranim.animation.Play("get_up_start");
 		iTween.FadeTo(fade_black, iTween.Hash("alpha", 0, "time", 3, "delay", 1, "easetype", iTween.EaseType.easeInOutSine));
 		StartCoroutine_Auto(Step_010());
@@ -306,14 +306,14 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		// then plays. The fixed waits between lines pace the dialogue.
 		yield return new UnityEngine.WaitForSeconds(4.5f);
 		UnityEngine.Object.Destroy(fade_black);
-		audio.volume = (float)1;
+		audio.volume = 1;
 		audio.clip = A_getup;
 		subtitle.text = Language.Get("TUTORIAL_GETUP");
 		Stuff.new_subtitle = true;
 		audio.Play();
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		playeranim.animation.Play("get_up");
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		audio.clip = B_enemy;
 		subtitle.text = Language.Get("TUTORIAL_ENEMYARTILLERY");
 		Stuff.new_subtitle = true;
@@ -368,11 +368,11 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		subtitle.text = Language.Get("TUTORIAL_ALERTSOLDIERS");
 		Stuff.new_subtitle = true;
 		audio.Play();
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		// Sets the flag that releases the infantry, 2 s after the alert line and 2 s before the
 		// shoot prompt.
 		infantry_go = true;
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		audio.clip = H_shootbutton;
 		subtitle.text = Language.Get("TUTORIAL_SHOOT");
 		Stuff.new_subtitle = true;
@@ -396,7 +396,7 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		input_fire1.id = "Fire1";
 		input_reload.id = "Reload";
 		StartCoroutine_Auto(ngui_setup.SetupControls());
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		audio.clip = I_shortbursts;
 		subtitle.text = Language.Get("TUTORIAL_SHORTBURST");
 		Stuff.new_subtitle = true;
@@ -474,12 +474,12 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		// Releases the sniper 0.2 s in. The sniper and crouch lines follow 2 s apart, and then the
 		// crouch control is shown and bound.
 		sniper_go = true;
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		audio.clip = M_sniper;
 		subtitle.text = Language.Get("TUTORIAL_SNIPER");
 		Stuff.new_subtitle = true;
 		audio.Play();
-		yield return new UnityEngine.WaitForSeconds((float)2);
+		yield return new UnityEngine.WaitForSeconds(2);
 		audio.clip = N_crouch;
 		subtitle.text = Language.Get("TUTORIAL_CROUCH");
 		Stuff.new_subtitle = true;
@@ -495,7 +495,7 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 	{
 		// Starts after crouch is pressed. The barrier line plays after 1 s, and the aim prompt and
 		// Aim binding follow 3.5 s later.
-		yield return new UnityEngine.WaitForSeconds((float)1);
+		yield return new UnityEngine.WaitForSeconds(1);
 		audio.clip = O_barrier;
 		subtitle.text = Language.Get("TUTORIAL_BARRIER");
 		Stuff.new_subtitle = true;
@@ -516,7 +516,7 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 	{
 		// If the sniper is still alive 4 s after aiming, a reminder line plays. If the kill came
 		// first, Step_100 has already taken over the dialogue.
-		yield return new UnityEngine.WaitForSeconds((float)4);
+		yield return new UnityEngine.WaitForSeconds(4);
 		if (Stuff.level_sniper_kills == 0)
 		{
 			audio.clip = P2_takeoutsniper;
@@ -542,12 +542,12 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		Stuff.new_subtitle = true;
 		audio.Play();
 		tank_go = true;
-		yield return new UnityEngine.WaitForSeconds((float)6);
+		yield return new UnityEngine.WaitForSeconds(6);
 		audio.clip = S_dodamage;
 		subtitle.text = Language.Get("TUTORIAL_DODAMGE");
 		Stuff.new_subtitle = true;
 		audio.Play();
-		yield return new UnityEngine.WaitForSeconds((float)3);
+		yield return new UnityEngine.WaitForSeconds(3);
 		audio.clip = T_airstrike;
 		subtitle.text = Language.Get("TUTORIAL_AIRSTRIKE");
 		Stuff.new_subtitle = true;
@@ -565,7 +565,7 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		subtitle.text = Language.Get("SUBTITLE_BOMBERS_BOMBSAWAY");
 		Stuff.new_subtitle = true;
 		audio.Play();
-		yield return new UnityEngine.WaitForSeconds((float)1);
+		yield return new UnityEngine.WaitForSeconds(1);
 		tutorial_airstrike.airstrike = true;
 	}
 
@@ -575,7 +575,7 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		// After the tank kill it waits 3 s for the all-clear line, then stops the music and runs
 		// iTween.AudioTo with volume 1, pitch 1 over 0.3 s.
 		stop_music = true;
-		yield return new UnityEngine.WaitForSeconds((float)3);
+		yield return new UnityEngine.WaitForSeconds(3);
 		audio.clip = U_allclear;
 		subtitle.text = Language.Get("TUTORIAL_ALLCLEAR");
 		Stuff.new_subtitle = true;
@@ -590,7 +590,7 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		subtitle.text = Language.Get("TUTORIAL_GOODJOBBASE");
 		Stuff.new_subtitle = true;
 		audio.Play();
-		yield return new UnityEngine.WaitForSeconds((float)4);
+		yield return new UnityEngine.WaitForSeconds(4);
 		loading_label.text = Language.Get("LOAD_SCREEN_LOADING");
 		Stuff.weapons_equipped[1] = "15143";
 		UnityEngine.Application.LoadLevel("title_screen");
@@ -601,8 +601,8 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 	{
 		// Waits 5 s, then fades the music volume from its current level to 0 over 5 s with the
 		// pitch held at 1.
-		yield return new UnityEngine.WaitForSeconds((float)5);
-		iTween.AudioTo(music_player, (float)0, 1f, 5f);
+		yield return new UnityEngine.WaitForSeconds(5);
+		iTween.AudioTo(music_player, 0f, 1f, 5f);
 	}
 
 	public virtual void Main()

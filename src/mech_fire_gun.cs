@@ -35,7 +35,7 @@ public class mech_fire_gun : UnityEngine.MonoBehaviour {
         ready_to_fire = false;
         actualSpread = normalSpread;
         actual_time_wait = time_wait;
-        if (target == (UnityEngine.GameObject)null) target = UnityEngine.GameObject.Find("Barrier_System/tank_target") as UnityEngine.GameObject;
+        if (target == null) target = UnityEngine.GameObject.Find("Barrier_System/tank_target");
     }
     public virtual void Update() {
         transform.LookAt(target.transform);

@@ -8,7 +8,7 @@ public class menu_keys : UnityEngine.MonoBehaviour {
     public menu_keys() {
     }
     public virtual void Start() {
-        if ((bool)UnityEngine.GameObject.Find("NGUI_root/Camera/Anchor/Panel/Button_pause")) pausebutton = UnityEngine.GameObject.Find("NGUI_root/Camera/Anchor/Panel/Button_pause").GetComponent(typeof(button_pause)) as button_pause;
+        if (UnityEngine.GameObject.Find("NGUI_root/Camera/Anchor/Panel/Button_pause")) pausebutton = UnityEngine.GameObject.Find("NGUI_root/Camera/Anchor/Panel/Button_pause").GetComponent(typeof(button_pause)) as button_pause;
     }
     public virtual void Update() {
         if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape)) if (!Stuff.paused) pausebutton.Pause(); else pausebutton.UnPause();

@@ -8,7 +8,7 @@ public class mission_preloader : UnityEngine.MonoBehaviour {
     }
     public virtual void Start() {
         System.GC.Collect();
-        if ((bool)UnityEngine.GameObject.Find("_SuperSpawner")) UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("_SuperSpawner"));
+        if (UnityEngine.GameObject.Find("_SuperSpawner")) UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("_SuperSpawner"));
         UnityEngine.Application.LoadLevel("mission_loader");
     }
 }

@@ -22,7 +22,7 @@ public class tank_B_aim : MonoBehaviour {
 	//=============================================	
 	public virtual void Start () {
 		ready_to_fire = false;
-		target = (GameObject)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/heart");
+		target = GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/heart");
 	
 	}
 

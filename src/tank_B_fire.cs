@@ -47,7 +47,7 @@ public class tank_B_fire : MonoBehaviour {
 		actualSpread = normalSpread;
 		actual_time_wait =  time_wait;
 
-		target = (GameObject)GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/heart");		
+		target = GameObject.Find("Player/controlfreakA/controlfreakB/Weapon Camera/heart");		
 		// Precondition: the parent object carries tank_B_aim, which Update reads every frame.
 		tank_aim = this.transform.parent.GetComponent(typeof(tank_B_aim)) as tank_B_aim;
 
