@@ -25,24 +25,12 @@ public class spawnpoints_setup : MonoBehaviour
 	{
 		// All six lookups find the same object by name; if _SuperSpawner is absent, Find returns
 		// null and the first GetComponent call throws.
-		GameObject gameObject = GameObject.Find("_SuperSpawner");
-		Type typeFromHandle = typeof(AircraftSpawner_script);
-		AircraftSpawn = gameObject.GetComponent(typeFromHandle) as AircraftSpawner_script;
-		GameObject gameObject2 = GameObject.Find("_SuperSpawner");
-		Type typeFromHandle2 = typeof(InfantrySpawner_script);
-		InfantrySpawn = gameObject2.GetComponent(typeFromHandle2) as InfantrySpawner_script;
-		GameObject gameObject3 = GameObject.Find("_SuperSpawner");
-		Type typeFromHandle3 = typeof(VehicleSpawner_script);
-		VehicleSpawn = gameObject3.GetComponent(typeFromHandle3) as VehicleSpawner_script;
-		GameObject gameObject4 = GameObject.Find("_SuperSpawner");
-		Type typeFromHandle4 = typeof(SniperSpawner_script);
-		SniperSpawn = gameObject4.GetComponent(typeFromHandle4) as SniperSpawner_script;
-		GameObject gameObject5 = GameObject.Find("_SuperSpawner");
-		Type typeFromHandle5 = typeof(DefendSpawner_script);
-		DefendSpawn = gameObject5.GetComponent(typeFromHandle5) as DefendSpawner_script;
-		GameObject gameObject6 = GameObject.Find("_SuperSpawner");
-		Type typeFromHandle6 = typeof(MechSpawner_script);
-		MechSpawn = gameObject6.GetComponent(typeFromHandle6) as MechSpawner_script;
+		AircraftSpawn = GameObject.Find("_SuperSpawner").GetComponent(typeof(AircraftSpawner_script)) as AircraftSpawner_script;
+		InfantrySpawn = GameObject.Find("_SuperSpawner").GetComponent(typeof(InfantrySpawner_script)) as InfantrySpawner_script;
+		VehicleSpawn = GameObject.Find("_SuperSpawner").GetComponent(typeof(VehicleSpawner_script)) as VehicleSpawner_script;
+		SniperSpawn = GameObject.Find("_SuperSpawner").GetComponent(typeof(SniperSpawner_script)) as SniperSpawner_script;
+		DefendSpawn = GameObject.Find("_SuperSpawner").GetComponent(typeof(DefendSpawner_script)) as DefendSpawner_script;
+		MechSpawn = GameObject.Find("_SuperSpawner").GetComponent(typeof(MechSpawner_script)) as MechSpawner_script;
 	}
 
 	/// <summary>

@@ -378,12 +378,9 @@ public class Tutorial_Control : UnityEngine.MonoBehaviour
 		Stuff.new_subtitle = true;
 		audio.Play();
 		// Moves the reload button to local y = -60 and keeps the other axes.
-		int num = -60;
 		UnityEngine.Vector3 localPosition = reload_button.transform.localPosition;
-		float y;
-		localPosition.y = (y = num);
-		UnityEngine.Vector3 vector2;
-		reload_button.transform.localPosition = (vector2 = localPosition);
+		localPosition.y = -60;
+		reload_button.transform.localPosition = localPosition;
 		// Both loadout slots get the same weapon id before WeaponLoadout rebuilds the player's
 		// weapons.
 		Stuff.weapons_equipped[0] = "3454370";

@@ -12,12 +12,11 @@ public class mech_lookat : UnityEngine.MonoBehaviour {
     public mech_lookat() => percent = 0.01f;
     public virtual void Start() {
         iTween.Init(gameObject);
-        string text = path_name;
-        if (text == "ruined_city_path_mech_1")
+        if (path_name == "ruined_city_path_mech_1")
         {
           increment_factor = 0.001f;
         }
-        else if (text == "ruined_city_path_mech_2") increment_factor = 0.0008f;
+        else if (path_name == "ruined_city_path_mech_2") increment_factor = 0.0008f;
     }
     public virtual void Update() {
         iTween.PutOnPath(gameObject, iTweenPath.GetPath(path_name), percent);

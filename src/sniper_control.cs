@@ -42,9 +42,7 @@ public class sniper_control : MonoBehaviour
 	public virtual void Awake()
 	{
 		Health = transform.GetComponent(typeof(EnemyDamageReceiver)) as EnemyDamageReceiver;
-		GameObject gameObject = GameObject.Find("_SuperSpawner");
-		Type typeFromHandle = typeof(SniperSpawner_script);
-		sniper_spawner = gameObject.GetComponent(typeFromHandle) as SniperSpawner_script;
+		sniper_spawner = GameObject.Find("_SuperSpawner").GetComponent(typeof(SniperSpawner_script)) as SniperSpawner_script;
 	}
 
 	public virtual void Init()

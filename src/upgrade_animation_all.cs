@@ -26,12 +26,11 @@ public class upgrade_animation_all : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator StarAnimation()
 	{
-		int temp = Stuff.animate_star;
-		if (temp == 1)
+		if (Stuff.animate_star == 1)
 		{
 			star_effect_spawn = UnityEngine.Object.Instantiate(star_effect, gun_position.position, gun_position.rotation) as UnityEngine.GameObject;
 		}
-		else if (temp == 2)
+		else if (Stuff.animate_star == 2)
 		{
 			star_effect_spawn = UnityEngine.Object.Instantiate(star_effect, item_position.position, item_position.rotation) as UnityEngine.GameObject;
 		}
