@@ -100,9 +100,9 @@ public class enemy_gun : MonoBehaviour
 			
 		// With cadence 4, whole seconds 1, 2 and 3 leave a nonzero remainder and start a coroutine
 		// on every frame; seconds 4, 8 and so on start none.
-		float flor = chrono%cadence;
+		float rest = chrono%cadence;
 			
-			if(flor != 0)
+			if(rest != 0)
 			{
 				StartCoroutine("TurretShoot", chrono);
 		    }

@@ -92,9 +92,9 @@ public class enemy_gun_Sniper_PATH_grenade : MonoBehaviour
 			
 		int chrono = (int) Time.time;
 			
-		float flor = chrono%cadence;
+		float rest = chrono%cadence;
 			
-			if(flor != 0)
+			if(rest != 0)
 			{
 			   StartCoroutine("TurretShoot", chrono);
 		    }

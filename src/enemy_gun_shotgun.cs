@@ -105,9 +105,9 @@ public class enemy_gun_shotgun : MonoBehaviour
 			
 		// Only whole seconds that are multiples of cadence give a zero remainder and skip starting
 		// a coroutine; every other frame starts one.
-		float flor = chrono%cadence;
+		float rest = chrono%cadence;
 			
-			if(flor != 0)
+			if(rest != 0)
 			{
 				StartCoroutine("TurretShoot", chrono);
 		    }

@@ -40,11 +40,11 @@ public class mech_fire_gun : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         transform.LookAt(target.transform);
         if (ready_to_fire) {
-            System.Int32 trunc = (int)UnityEngine.Time.time;
+            int trunc = (int)UnityEngine.Time.time;
             // Example: with cadence 4, seconds 4, 8 and 12 give 0 and skip Shoot, so the countdown
             // pauses during those whole seconds.
-            float num = trunc % cadence;
-            if (num != 0) Shoot(trunc);
+            float rest = trunc % cadence;
+            if (rest != 0) Shoot(trunc);
         }
     }
     public virtual void Shoot(object chrono) {
@@ -52,13 +52,13 @@ public class mech_fire_gun : UnityEngine.MonoBehaviour {
         // so the first shot waits about four seconds of Shoot calls.
         if (!(time_wait_count > 0) && !Stuff.mission_complete) {
             audio.Play();
-            UnityEngine.Transform gameobject = (UnityEngine.Transform)UnityEngine.Object.Instantiate(bulletPrefab, transform.position, transform.rotation);
+            UnityEngine.Transform bullet = (UnityEngine.Transform)UnityEngine.Object.Instantiate(bulletPrefab, transform.position, transform.rotation);
             UnityEngine.Physics.IgnoreLayerCollision(12, 14, true);
             // Each of x and y gets an offset between -actualSpread and +actualSpread, because 1 -
             // 2*value spans -1 to 1 (±0.05 at the defaults). The vector is then scaled by speed
             // into a force.
             adjusted_vector = transform.forward + new UnityEngine.Vector3((1 - 2 * UnityEngine.Random.value) * actualSpread, (1 - 2 * UnityEngine.Random.value) * actualSpread, 0);
-            gameobject.rigidbody.AddForce(adjusted_vector * speed);
+            bullet.rigidbody.AddForce(adjusted_vector * speed);
             UnityEngine.Transform flash = (UnityEngine.Transform)UnityEngine.Object.Instantiate(muzzleflash, transform.position, transform.rotation);
             faireFeu = chrono;
             // With time_wait 5, the next shot follows after 5 to 6 seconds of counted frames.

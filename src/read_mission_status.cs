@@ -16,24 +16,24 @@ public class read_mission_status : MonoBehaviour
 		{
 			return;
 		}
-		int num = 0;
-		while (num < 50)
+		int slot = 0;
+		while (slot < 50)
 		{
-			if (Stuff.location_03_missions[num] != "none")
+			if (Stuff.location_03_missions[slot] != "none")
 			{
-				num++;
+				slot++;
 				continue;
 			}
 			// Slots count from zero but entry names from one, so slot 0 maps to mission_1 and slot
 			// 49 to mission_50.
-			mission_name = RuntimeServices.op_Addition("UI_Root/Camera/Anchor/Window_Root/Panel_stats/UIPanel_missionlog/ruined_city/mission_", num + 1);
+			mission_name = RuntimeServices.op_Addition("UI_Root/Camera/Anchor/Window_Root/Panel_stats/UIPanel_missionlog/ruined_city/mission_", slot + 1);
 			// Find skips inactive objects, so an entry hidden on an earlier frame is not found again.
 			GameObject entry = GameObject.Find(mission_name);
 			if (entry != null)
 			{
 				entry.SetActiveRecursively(false);
 			}
-			num++;
+			slot++;
 		}
 	}
 

@@ -59,13 +59,13 @@ public class tank_fire : MonoBehaviour {
 			Quaternion rotation = Quaternion.LookRotation (target.transform.position - transform.position, Vector3.up);
 		    transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 		
-			int chrono1 = (int)Time.time;
+			int chrono = (int)Time.time;
 			// A whole second that is a multiple of cadence skips Shoot, including its cooldown
 			// decrement. With cadence 4, Time.time 8.3 gives 0 and no call, while 9.5 gives 1 and
 			// a call.
-			float cadence1 = chrono1 % cadence;
+			float rest = chrono % cadence;
 			
-			if(cadence1 != 0) Shoot(chrono1);
+			if(rest != 0) Shoot(chrono);
 		
 		
 	  	}

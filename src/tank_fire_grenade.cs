@@ -63,12 +63,12 @@ public class tank_fire_grenade : MonoBehaviour {
 			Quaternion rotation = Quaternion.LookRotation (target.transform.position - transform.position, Vector3.up);
 		    transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 		
-			int chrono1 = (int)Time.time;
-			float cadence1 = chrono1 % cadence;
+			int chrono = (int)Time.time;
+			float rest = chrono % cadence;
 			
 			// As in the shell gun, with cadence 4 the second from 8 to 9 skips Shoot and its
 			// cooldown decrement.
-			if(cadence1 != 0) Shoot(chrono1);
+			if(rest != 0) Shoot(chrono);
 		
 		
 	  	}
