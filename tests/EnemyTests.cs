@@ -1,5 +1,5 @@
 /*
- * Enemy jobs: guns firing on their cooldowns and holding fire, shells, sprites, paths and
+ * Enemy tests: guns firing on their cooldowns and holding fire, shells, sprites, paths and
  * per-frame effects.
  */
 using System.Linq;

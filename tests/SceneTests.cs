@@ -1,5 +1,5 @@
 /*
- * Scene setup and persistence jobs: spawn points, surviving a level load, loaders, music, menus,
+ * Scene setup and persistence tests: spawn points, surviving a level load, loaders, music, menus,
  * timers, tips and small helpers.
  */
 using UnityEngine;

@@ -1,5 +1,5 @@
 /*
- * Tutorial jobs: the whole tutorial run as the example runs it, and the guards it rests on.
+ * Tutorial tests: the whole tutorial run as the example runs it, and the guards it rests on.
  */
 using System.Collections.Generic;
 using UnityEngine;

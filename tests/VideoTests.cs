@@ -1,5 +1,5 @@
 /*
- * Rewarded-video jobs: the prize panel, the mission helper, the armour repair and the ad wrapper.
+ * Rewarded-video tests: the prize panel, the mission helper, the armour repair and the ad wrapper.
  */
 using UnityEngine;
 using Xunit;
