@@ -44,8 +44,7 @@ public class anim_player_Defend_PATH : MonoBehaviour
 		
 		if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
-			// The IsPlaying checks keep die or headshot from restarting on every frame while one
-			// of them runs.
+			// The dead flag lets die or headshot play once, even after the clip has ended.
 			dead = true;
 			ex_SpriteAnimation.Play("die");
 		}

@@ -59,8 +59,7 @@ public class anim_player_Defend_PATH_sniper : MonoBehaviour
 		// Check that enemies hasve not played dead
 		else if ((enemy_damage.hitPoints <= 0) && brain_script.headshot == false && !dead && !ex_SpriteAnimation.IsPlaying("die") && !ex_SpriteAnimation.IsPlaying("headshot"))
 		{
-			// The IsPlaying checks stop die or headshot from restarting every frame while one of
-			// them runs.
+			// The dead flag lets die or headshot play once, even after the clip has ended.
 			dead = true;
 			ex_SpriteAnimation.Play("die");
 		}
